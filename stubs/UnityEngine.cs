@@ -205,7 +205,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public T GetComponent<T> () where T : Component, new() => gameObject.GetComponent<T> ();
 	}
 
 	public class Behaviour : Component
