@@ -79,7 +79,7 @@ public class power_generation_script : MonoBehaviour
 		GameObject.Find("walks").GetComponent<AudioSource>().Play();
 
 		
-		Config._Move_X ("Axe_character", 2.11f, 4f);
+		Config._Move_X ("Axe_characte", 2.11f, 4f);
 		
 		// Matches the 4 second walk in _Move_X, so the walk animation and sound stop as the crane
 		// arrives.

@@ -176,6 +176,7 @@ public class GameTests
 
 		Tap ("on-button", 12);
 		Assert.False (Enabled ("on-button"));
+		Assert.Equal (2.11f, GameObject.Find ("Axe_characte").transform.localPosition.x, 2);
 		Assert.Equal (7.02f, camera.position.x, 2);
 		AssertAt (3.3f, -1.08f, GameObject.Find ("coal").transform.localPosition);
 
